@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using UnityEngine.Advertisements;
 
 public class Mask_Col : MonoBehaviour {
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
-using tk2dRuntime.TileMap;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
