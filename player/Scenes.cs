@@ -15,6 +15,7 @@ public static partial class Scenes
 			case 0: Menu(); break;
 			case 1: Choice(); break;
 			case 2: Flavour(); break;
+			case 3: Mixing(); break;
 		}
 	}
 

@@ -7,7 +7,7 @@ public class MenuTests
 	[Fact]
 	public void Start_plays_the_music_and_swaps_the_cake_sprite_every_two_seconds()
 	{
-		Assert.Equal("sound Bg_Sound\n", Play("wait 3").Replace("\r", ""));
+		Assert.Equal("sound Bg_Sound\n", Play("wait 3"));
 		Assert.Equal("Cakes2", Get<SpriteRenderer>("Cake1").sprite.name);
 		Play("wait 5");
 		Assert.Equal("Cakes1", Get<SpriteRenderer>("Cake1").sprite.name);
@@ -16,7 +16,7 @@ public class MenuTests
 	[Fact]
 	public void Play_clicks_then_loads_scene_1_keeping_the_music()
 	{
-		Assert.EndsWith("sound Click_S\nscene 1\n", Play("click Play", "wait 1").Replace("\r", ""));
+		Assert.EndsWith("sound Click_S\nscene 1\n", Play("click Play", "wait 1"));
 		Assert.True(GameObject.Find("Bg_Sound").GetComponent<AudioSource>().isPlaying);
 	}
 

@@ -17,6 +17,19 @@ static class Player
 		return output.ToString();
 	}
 
+	/// <summary>From the menu to the mixing scene with the cake and, for cake 1, the flavour.</summary>
+	public static string ToMixing(int cake, int flavour = 4) => cake == 1
+		? $"click Play\nwait 1\nclick Cake1\nwait 1\nclick Next\nwait 2\nclick Select_Flav{flavour}\nwait 1\nclick Next\nwait 1"
+		: "click Play\nwait 1\nclick Cake2\nwait 1\nclick Next\nwait 2";
+
+	/// <summary>Drags the ingredient into the bowl and waits for its pour.</summary>
+	public static string Drop(string name) => $"press {name}\nmove 0 1\nrelease\nwait 6";
+
+	/// <summary>Every ingredient in turn, the stir to the clip's end, then Next.</summary>
+	public static string Mix(int cake) =>
+		string.Join("\n", new[] { "Flour", "Egg4", "Egg1", "Butter", "Sugar", "Salt", "Powder", "Milk" }.Select(Drop))
+		+ (cake == 1 ? "\n" + Drop("Plate") : "") + "\npress Spoon\nmove 0 0\nwait 5\nrelease\nclick Next\nwait 1";
+
 	public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(g => g.name == name);
 
 	public static T Get<T>(string name) => Find(name).GetComponent<T>();
