@@ -16,6 +16,8 @@ public static partial class Scenes
 			case 1: Choice(); break;
 			case 2: Flavour(); break;
 			case 3: Mixing(); break;
+			case 4: Baking(); break;
+			case 6: BakingTwo(); break;
 		}
 	}
 

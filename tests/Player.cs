@@ -30,6 +30,12 @@ static class Player
 		string.Join("\n", new[] { "Flour", "Egg4", "Egg1", "Butter", "Sugar", "Salt", "Powder", "Milk" }.Select(Drop))
 		+ (cake == 1 ? "\n" + Drop("Plate") : "") + "\npress Spoon\nmove 0 0\nwait 5\nrelease\nclick Next\nwait 1";
 
+	/// <summary>Scene 4: pour, the bowl into the oven, bake, Next.</summary>
+	public const string Bake = "press Bowl6\nmove 0.9 -1.7\nwait 3\nrelease\nwait 2\nclick Door\nwait 1\npress Bowl1\nmove 0 1\nrelease\nwait 1\nclick Btn\nwait 9\nclick Next\nwait 1";
+
+	/// <summary>Scene 6: two pours, both bowls into the oven, bake, Next.</summary>
+	public const string BakeTwo = "press Bowl3\nmove 0.9 -1.7\nwait 3\nrelease\nwait 1\npress Bowl3\nmove 0.9 -1.7\nwait 3\nrelease\nwait 2\nclick Door\nwait 1\npress Bowl4\nmove 0 1\nrelease\nwait 1\npress Bowl5\nmove 0 1\nrelease\nwait 1\nclick Btn\nwait 9\nclick Next\nwait 1";
+
 	public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(g => g.name == name);
 
 	public static T Get<T>(string name) => Find(name).GetComponent<T>();
