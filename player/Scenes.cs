@@ -17,6 +17,7 @@ public static partial class Scenes
 			case 2: Flavour(); break;
 			case 3: Mixing(); break;
 			case 4: Baking(); break;
+			case 5: Decorating(); break;
 			case 6: BakingTwo(); break;
 		}
 	}

@@ -16,7 +16,7 @@ public class BakingTests
 		Assert.Equal("(-4.68, 1.64, 0)", Find("Door").transform.position.ToString());
 		Assert.Equal("(2.46, 1.33, 0)", Find("Next").transform.position.ToString());
 		Assert.EndsWith("sound Click_S\nsound Timer_S\nsound Gud_S\n", output);
-		Assert.EndsWith("scene 5\n", Play(ToMixing(1, 2), Mix(1), Bake));
+		Assert.Contains("scene 5\n", Play(ToMixing(1, 2), Mix(1), Bake));
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -35,6 +36,16 @@ static class Player
 
 	/// <summary>Scene 6: two pours, both bowls into the oven, bake, Next.</summary>
 	public const string BakeTwo = "press Bowl3\nmove 0.9 -1.7\nwait 3\nrelease\nwait 1\npress Bowl3\nmove 0.9 -1.7\nwait 3\nrelease\nwait 2\nclick Door\nwait 1\npress Bowl4\nmove 0 1\nrelease\nwait 1\npress Bowl5\nmove 0 1\nrelease\nwait 1\nclick Btn\nwait 9\nclick Next\nwait 1";
+
+	/// <summary>
+	/// Presses the piping and sweeps its nozzle, 0.5 left of and below the mouse, along the rows of masks
+	/// from y up, coming down and turning outside them at x 2.3 and -2.3.
+	/// </summary>
+	public static string Sweep(float y, int rows = 6) => "press Piping\nmove 2.8 1.79\n" + string.Join("\n", Enumerable.Range(0, rows).Select(r =>
+		FormattableString.Invariant($"move {(r % 2 == 0 ? 2.8 : -1.8)} {y + 0.25f * r + 0.5f}\nmove {(r % 2 == 0 ? -1.8 : 2.8)} {y + 0.25f * r + 0.5f}")));
+
+	/// <summary>Clicks on the cake, each a bite in the eating stage.</summary>
+	public static string Bites(int count) => string.Join("\n", Enumerable.Range(0, count).Select(i => FormattableString.Invariant($"click {i * 0.1f - 1} 0")));
 
 	public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(g => g.name == name);
 

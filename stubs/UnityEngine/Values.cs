@@ -20,7 +20,7 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 a, float f) => new Vector3(a.x * f, a.y * f, a.z * f);
 		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		public override string ToString() => $"({F(x)}, {F(y)}, {F(z)})";
-		internal static string F(float f) => f.ToString("0.###", CultureInfo.InvariantCulture);
+		internal static string F(float f) => ((float)System.Math.Round(f, 3) + 0f).ToString("0.###", CultureInfo.InvariantCulture);
 	}
 
 	public struct Vector4
