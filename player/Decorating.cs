@@ -15,7 +15,7 @@ public static partial class Scenes
 		s.CakeColr = Sprites("CakeColr", 6);
 		s.CakeColors = Sprites("CakeColors", 6);
 		s.Mymaterial = Materials(6);
-		(s.Newclr, s.ColorY, s.ColorW) = (new Color(1, 0.5f, 0.5f, 1), new Color(1, 1, 0, 1), new Color(1, 1, 1, 1));
+		(s.Newclr, s.ColorY, s.ColorW) = Highlights;
 		s.Rebins = Prefabs("Rebins", 3);
 		s.Toppings = Prefabs("Toppings", 3);
 		foreach (var topping in s.Toppings)
@@ -28,6 +28,41 @@ public static partial class Scenes
 		Masks(102, 7.11f, 0.76f, 5.67f, 0.94f);
 		Parents("C_Parent", "Cp_Parent", "Fl_Parent", "Fruit_Parent", "Rebin1", "Rebin2");
 	}
+
+	/// <summary>Scene 7: cream over the masks of each tier, ribbons, the doll's hair and dress, flowers, fruit and cream, then eating.</summary>
+	static void Wedding()
+	{
+		var s = Script<Scene7_A>("Scene7");
+		s.Buttons = Buttons(s, 8);
+		s.Panels = new[] { Panel(s, 1, "Click_Cream", 6), Panel(s, 2, "Create_Rebin", 3), Panel(s, 3, "Change_Dress", 3), Panel(s, 4, "Change_Hair", 9),
+			Panel(s, 5, "Create_Cream", 3), Panel(s, 6, "Create_fruit", 3), Panel(s, 7, "Click_Cream", 6), Panel(s, 8, "Create_Flower", 3) };
+		(s.Cake1, s.Cake2, s.Cake3, s.Cake4, s.Stand, s.Piping) = Cake();
+		s.Doll = S("Doll", 0, 6);
+		s.HairBg2 = S("HairBg2", 0, 0.3f, s.Doll);
+		O("Hair", 0, 0.3f, s.Doll);
+		O("Dres", 0, -0.3f, s.Doll);
+		s.MyColor = Colors(6);
+		s.MyColor2 = Colors(6);
+		s.CakeColr = Sprites("CakeColr", 6);
+		s.Doll_Clrs = Sprites("Doll_Clrs", 6);
+		s.HairsBg = Sprites("HairsBg", 8);
+		s.Mymaterial = Materials(6);
+		(s.Newclr, s.ColorY, s.ColorW) = Highlights;
+		s.Rebins = Prefabs("Rebins", 3);
+		s.GHairs = Prefabs("GHairs", 9);
+		s.Dresses = Prefabs("Dresses", 3);
+		s.Toppings = Prefabs("Toppings", 3, "topp");
+		s.Flowers = Prefabs("Flowers", 3, "topp");
+		s.Fruits = Prefabs("Fruits", 3, "topp");
+		(s.Next, s.Bg1, s.Eat_Mask, s.Text1, s.Replay, s.Home, s.Rate) = Ending(s);
+		Particles("Particle_2");
+		Sounds("Gud_S");
+		Masks(97, 7.19f, 3.47f, 7.21f, 1.25f);
+		Parents("Fl_Parent", "Fruit_Parent", "Rebin1", "Rebin2");
+	}
+
+	/// <summary>Newclr, ColorY and ColorW: a finished tier's button, a lit button, a used one.</summary>
+	static readonly (Color, Color, Color) Highlights = (new Color(1, 0.5f, 0.5f, 1), new Color(1, 1, 0, 1), new Color(1, 1, 1, 1));
 
 	/// <summary>
 	/// The buttons down the left side: Button i opens Panels[i - 1]; the first two are shown, the second
@@ -63,8 +98,8 @@ public static partial class Scenes
 	/// <summary>Next, the eating stage's objects and the end buttons, off screen; the sounds and particles of both scenes.</summary>
 	static (GameObject, GameObject, GameObject, GameObject, GameObject, GameObject, GameObject) Ending(Component s, string tag = "Untagged")
 	{
-		Particles("Particle_1", "Particle_2");
-		Sounds("Particle_S", "Click_S", "Click_S2", "Eat_S", "Gud_S", "Powder_S");
+		Particles("Particle_1");
+		Sounds("Particle_S", "Click_S", "Click_S2", "Eat_S", "Powder_S");
 		return (B("Next", 4.52f, 2.72f, s, "Next1", null, null, true, tag), S("Bg1"), Engine.Prefab(S("Eat_Mask")), S("Text1", 0, 6.86f),
 			B("Replay", -1.52f, 6, s, "Replay1"), B("Home", 0, 6, s, "Home1"), B("Rate", 1.53f, 6, s, "Rate1"));
 	}

@@ -19,6 +19,7 @@ public static partial class Scenes
 			case 4: Baking(); break;
 			case 5: Decorating(); break;
 			case 6: BakingTwo(); break;
+			case 7: Wedding(); break;
 		}
 	}
 

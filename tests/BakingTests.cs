@@ -24,7 +24,7 @@ public class BakingTests
 	{
 		var output = Play(ToMixing(2), Mix(2), BakeTwo);
 		Assert.Contains("sound Timer_S\nsound Gud_S", output);
-		Assert.EndsWith("scene 7\n", output);
+		Assert.Contains("scene 7\n", output);
 	}
 
 	[Fact]
