@@ -28,14 +28,10 @@ namespace UnityEngine
 		public override string ToString() => $"SpriteRenderer sprite {sprite?.name} order {sortingOrder} color {color}";
 	}
 
-	public class Collider : Component
+	/// <summary>A box in x and y, its size and center scaled by the object's world scale.</summary>
+	public class BoxCollider : Component
 	{
 		public bool enabled = true;
-	}
-
-	/// <summary>A box in x and y, its size and center scaled by the object's world scale.</summary>
-	public class BoxCollider : Collider
-	{
 		public Vector3 size = new Vector3(1, 1, 1), center;
 
 		internal bool Holds(Vector3 p)

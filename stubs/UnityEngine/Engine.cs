@@ -190,7 +190,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>As Unity's console does, an error in a script is printed and the game goes on.</summary>
-		public static void Report(Exception e, string where) => Out.WriteLine($"error in {where}: {e.GetType().Name}: {e.Message}");
+		internal static void Report(Exception e, string where) => Out.WriteLine($"error in {where}: {e.GetType().Name}: {e.Message}");
 	}
 
 	public enum KeyCode

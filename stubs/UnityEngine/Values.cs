@@ -64,7 +64,7 @@ namespace UnityEngine
 
 	public struct RaycastHit
 	{
-		public Collider collider;
+		public BoxCollider collider;
 		public Transform transform => collider.transform;
 	}
 
