@@ -15,6 +15,7 @@ public class MixingTests
 		Assert.NotNull(Get<Drag_A>("Egg4"));
 
 		Play(ToMixing(1), Mix(1).Replace("wait 5\nrelease\nclick Next\nwait 1", "wait 1\nmove 3 3"));
+		Assert.Equal("(-7, 1.3, 0)", Find("Sugar").transform.position.ToString());
 		Assert.Equal(0, Get<Animator>("B1").speed);
 		Assert.False(Get<AudioSource>("Mixing_S").isPlaying);
 		Assert.Equal("Animator speed 0 Play_Mix4", Get<Animator>("B1").ToString());
