@@ -7,7 +7,8 @@ public class ChoiceTests
 	[Fact]
 	public void Cake_1_is_chosen_once_then_the_flavour_pick_leads_to_mixing()
 	{
-		Play("click Play", "wait 1", "click Cake1", "wait 1", "click Cake2");
+		Play("click Play", "wait 1", "click Cake1", "wait 1", "click Cake2", "click Next", "wait 0.5");
+		Assert.True(Find("loading").activeSelf);
 		Assert.Equal("(0, -0.9, 0)", GameObject.Find("Cake1").transform.position.ToString());
 		Assert.Equal(1, GameObject.Find("Cake1").transform.localScale.x);
 		Assert.Equal(10, Get<SpriteRenderer>("Cake1").sortingOrder);
@@ -17,13 +18,6 @@ public class ChoiceTests
 		Assert.Contains("ad interstitial\nscene 2\n", output);
 		Assert.Contains("scene 3\n", output);
 		Assert.Equal(3, GameManager_A.Instance.Flavour);
-	}
-
-	[Fact]
-	public void Next_shows_loading_before_the_advert()
-	{
-		Play("click Play", "wait 1", "click Cake1", "wait 1", "click Next", "wait 0.5");
-		Assert.True(Find("loading").activeSelf);
 	}
 
 	[Fact]
