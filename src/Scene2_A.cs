@@ -28,9 +28,12 @@ public class Scene2_A : MonoBehaviour
     }
     public void Select_Flav(int Flv)
     {
+        // Loops forever, so only the first pick (Flavour still 0 from Start) starts the pulse on Next.
+        if (GameManager_A.Instance.Flavour == 0)
+        {
+            Next.transform.DOScale(new Vector3(0.55f, 0.55f, 0), 0.5f).SetEase(Ease.OutBack).SetLoops(-1, LoopType.Yoyo);
+        }
         GameManager_A.Instance.Flavour = Flv;
-        // Loops forever with no kill, so picking again stacks another scale tween on Next.
-        Next.transform.DOScale(new Vector3(0.55f, 0.55f, 0), 0.5f).SetEase(Ease.OutBack).SetLoops(-1, LoopType.Yoyo);
         Next.transform.DOMove(new Vector3(2.46f, 1.33f, 0), 0.3f).SetEase(Ease.InOutBounce).SetDelay(0.6f);
         GameObject.Find("Particle_1").GetComponent<ParticleSystem>().Play();
         GameObject.Find("Particle_S").GetComponent<AudioSource>().Play();

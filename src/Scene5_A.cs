@@ -667,6 +667,7 @@ public class Scene5_A : MonoBehaviour {
 
 
 			Myobj.transform.DORotate (new Vector3 (0f, 0f, 360f), 0.5f, RotateMode.WorldAxisAdd);
+			GameManager_A.Instance.Create_Couple = true;
 
 
 
@@ -744,6 +745,7 @@ public class Scene5_A : MonoBehaviour {
 
 
 			Myobj.transform.DORotate (new Vector3 (0f, 0f, 360f), 0.5f, RotateMode.WorldAxisAdd);
+			GameManager_A.Instance.Create_Couple = true;
 
 
 

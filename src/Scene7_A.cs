@@ -239,9 +239,9 @@ public class Scene7_A : MonoBehaviour {
 
             Position = new Vector3(myRay.origin.x, myRay.origin.y, myRay.origin.z);
 
-            HairB = hair;
             if (!GameManager_A.Instance.Hairs)
             {
+                HairB = hair;
                 Myobj = (GameObject)Instantiate(GHairs[hair - 1], Position, Quaternion.identity);
                 Myobj.transform.DORotate(new Vector3(0, 0, 360), 0.5f, RotateMode.WorldAxisAdd);
                 Myobj.transform.SetParent(GameObject.Find("Hair").transform);
@@ -488,8 +488,7 @@ public class Scene7_A : MonoBehaviour {
             Ray myRay = Camera.main.ScreenPointToRay(Input.mousePosition);
 
             Position = new Vector3(myRay.origin.x, myRay.origin.y, myRay.origin.z);
-            // The Create_Couple gate is read here but never set to true in this method. Do_False4
-            // still clears it when the jump ends.
+            // Create_Couple is set while this fruit flies; Do_False4 clears it when the jump ends.
             if (!GameManager_A.Instance.Create_Couple)
             {
                 Myobj = (GameObject)Instantiate(Fruits[F1 - 1], Position, Quaternion.identity);
@@ -500,6 +499,7 @@ public class Scene7_A : MonoBehaviour {
                 Myobj.transform.DOScale(new Vector3(1, 1, 0), 0.5f).SetEase(Ease.Linear);
                 Myobj.transform.SetParent(GameObject.Find("Fruit_Parent").transform);
                 Myobj.transform.DORotate(new Vector3(0, 0, 360), 0.5f, RotateMode.WorldAxisAdd);
+                GameManager_A.Instance.Create_Couple = true;
 
 
 

@@ -21,6 +21,14 @@ public class ChoiceTests
 	}
 
 	[Fact]
+	public void Picking_another_flavour_keeps_one_pulse_on_Next()
+	{
+		Play("click Play", "wait 1", "click Cake1", "wait 1", "click Next", "wait 2", "click Select_Flav1", "wait 0.25", "click Select_Flav3", "wait 0.7");
+		Assert.Equal("(1, 1, 1)", Find("Next").transform.localScale.ToString());
+		Assert.Equal(3, GameManager_A.Instance.Flavour);
+	}
+
+	[Fact]
 	public void Cake_2_skips_the_flavour_pick_with_flavour_6()
 	{
 		Assert.Contains("ad interstitial\nscene 3\n", Play("click Play", "wait 1", "click Cake2", "wait 1", "click Next", "wait 2"));

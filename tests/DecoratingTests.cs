@@ -7,7 +7,7 @@ public class DecoratingTests
 	static readonly string Lower = $"click Button1\nclick Click_Cream2\nwait 1\n{Sweep(-1.6f)}\nrelease\nclick Button2\nclick Create_Rebin1\nwait 2";
 	static readonly string Upper = $"click Next\nwait 1\nclick Click_Cream1\nwait 1\n{Sweep(0.16f)}\nrelease\nclick Button2\nclick Create_Rebin1\nwait 2";
 	const string Top = "click Next\nwait 1\nclick Button3\nclick Select_Top1\npress 0 0.5\nmove 1 0.5\nrelease\nclick Button4\nclick Create_C1\nwait 2";
-	const string Fruit = "click Next\nwait 1\nclick Button5\nclick Create_Flower1\nwait 1\npress 0 1.53\nmove 1 0\nrelease\nclick Button6\nclick Create_fruit1\nwait 2";
+	const string Fruit = "click Next\nwait 1\nclick Button5\nclick Create_Flower1\nwait 1\npress 0 1.53\nmove 1 0\nrelease\nclick Button6\nclick Create_fruit1\nwait 0.2\nclick Create_fruit2\nwait 2";
 	static string ToDecorating => ToMixing(1, 3) + "\n" + Mix(1) + "\n" + Bake;
 
 	[Fact]

@@ -49,7 +49,8 @@ public class WeddingTests
 	public void Only_the_newest_hair_dress_and_ribbon_stay_and_hair_9_hides_the_back_hair()
 	{
 		Play(ToWedding, Tiers.Replace("wait 2\nclick Next", "wait 1\nclick Create_Rebin2\nwait 1\nclick Next"), Doll,
-			"click Button4", "click Change_Hair9", "wait 1", "click Button3", "click Change_Dress2", "wait 1");
+			"click Button4", "click Change_Hair9", "click Change_Hair3", "wait 1", "click Button3", "click Change_Dress2", "wait 1",
+			"click Next", "wait 1", "click Button6", "click Create_fruit1", "wait 0.2", "click Create_fruit2", "wait 1");
 		Assert.Equal(1, Find("Rebin1").transform.childCount);
 		Assert.Equal("Rebins2(Clone)", Find("Rebin1").transform.GetChild(0).name);
 		Assert.Equal("GHairs9(Clone)", Find("Hair").transform.GetChild(0).name);
@@ -57,5 +58,6 @@ public class WeddingTests
 		Assert.False(Find("HairBg2").activeSelf);
 		Assert.Equal("Dresses2(Clone)", Find("Dres").transform.GetChild(0).name);
 		Assert.Equal(1, Find("Dres").transform.childCount);
+		Assert.Equal(1, Find("Fruit_Parent").transform.childCount);
 	}
 }
